@@ -15,6 +15,6 @@ public class UI_Follow : MonoBehaviour
     {
         trans = satellite.transform;
         // Closes 10% of the gap each physics step, so the UI trails more tightly than the stars.
-        transform.position = Vector3.Lerp(transform.position, new Vector3(trans.position.x, trans.position.y, trans.position.z), 0.1f);
+        transform.position = Vector3.Lerp(transform.position, trans.position, 0.1f);
     }
 }
